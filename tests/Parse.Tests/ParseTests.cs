@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Globalization;
 using Xunit;
 using static Parse.Parse;
 
@@ -6,6 +8,14 @@ namespace Parse.Tests;
 
 public class ParseTests
 {
+	static void InCulture(string name, Action action)
+	{
+		var culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo(name);
+		try { action(); }
+		finally { CultureInfo.CurrentCulture = culture; }
+	}
+
 	[Fact]
 	public void AddExtensionAppendsOnlyWhenThereIsNone()
 	{
@@ -25,6 +35,7 @@ public class ParseTests
 		Assert.Equal("abc", LastSplitRight("abc", "="));
 		Assert.Equal("", LastSplitLeft("abc", "="));
 		Assert.Equal("", SplitRight("abc", "="));
+		InCulture("tr-TR", () => Assert.Equal("=x", SplitRight("FILE=x", "file")));
 	}
 
 	[Fact]
@@ -37,6 +48,8 @@ public class ParseTests
 		Assert.Equal(("colour", "Red"), (command, value));
 		SplitStatment("Size : 12", ref command, ref value, ":");
 		Assert.Equal(("size", "12"), (command, value));
+		InCulture("tr-TR", () => SplitStatment("ID=5", ref command, ref value));
+		Assert.Equal(("id", "5"), (command, value));
 	}
 
 	[Fact]
@@ -52,6 +65,7 @@ public class ParseTests
 	{
 		Assert.Equal(new Point(104, 12), ToPoint("104,12"));
 		Assert.Equal(new PointF(104.0f, 12.53f), ToPointF("104.0,12.53"));
+		InCulture("de-DE", () => Assert.Equal(new PointF(104.0f, 12.53f), ToPointF("104.0,12.53")));
 	}
 
 	[Fact]

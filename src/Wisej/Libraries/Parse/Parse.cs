@@ -30,7 +30,7 @@ public class Parse
 	/// <returns>A string, the left of the string specified.</returns>
 	public static string SplitLeft(string string1, string string2)
 	{
-		var intPos = string1.ToLower().IndexOf(string2.ToLower());
+		var intPos = string1.ToLowerInvariant().IndexOf(string2.ToLowerInvariant());
 		if (intPos == -1) return string1;
 		return string1.Substring(0, intPos);
 	}
@@ -43,7 +43,7 @@ public class Parse
 	/// <returns>A string, the left of the string specified.</returns>
 	public static string LastSplitLeft(string string1, string string2)
 	{
-		var intPos = string1.ToLower().LastIndexOf(string2.ToLower());
+		var intPos = string1.ToLowerInvariant().LastIndexOf(string2.ToLowerInvariant());
 		if (intPos == -1) return "";
 		return string1.Substring(0, intPos);
 	}
@@ -56,7 +56,7 @@ public class Parse
 	/// <returns>A string, the right of the string specified.</returns>
 	public static string SplitRight(string string1, string string2)
 	{
-		var intPos = string1.ToLower().IndexOf(string2.ToLower());
+		var intPos = string1.ToLowerInvariant().IndexOf(string2.ToLowerInvariant());
 		if (intPos == -1) return "";
 		return string1.Substring(intPos + string2.Length);
 	}
@@ -69,7 +69,7 @@ public class Parse
 	/// <returns>A string, the right of the string specified.</returns>
 	public static string LastSplitRight(string string1, string string2)
 	{
-		var intPos = string1.ToLower().LastIndexOf(string2.ToLower());
+		var intPos = string1.ToLowerInvariant().LastIndexOf(string2.ToLowerInvariant());
 		if (intPos == -1) return string1;
 		return string1.Substring(intPos + string2.Length);
 	}
@@ -89,7 +89,7 @@ public class Parse
 	/// <param name="Delimiter">The Delimiter e.g. "=" for the example above</param>
 	public static void SplitStatment(string Statment, ref string Command, ref string Value, string Delimiter)
 	{
-		Command = SplitLeft(Statment, Delimiter).TrimEnd().ToLower();
+		Command = SplitLeft(Statment, Delimiter).TrimEnd().ToLowerInvariant();
 		Value = SplitRight(Statment, Delimiter).TrimStart();
 	}
 	/// <summary>
@@ -141,7 +141,7 @@ public class Parse
 	public static PointF ToPointF(string str)
 	{
 		var s = str.Split(",".ToCharArray(), 2);
-		return new PointF(float.Parse(s[0]), float.Parse(s[1]));
+		return new PointF(float.Parse(s[0], CultureInfo.InvariantCulture), float.Parse(s[1], CultureInfo.InvariantCulture));
 	}
 	/// <summary>
 	/// Converts a System.Drawing.Color structure into an hexidecimal RGB String with a pre-pended '#'
